@@ -23,7 +23,7 @@ namespace MergeDoc
                               "Word 97-2003 (*.doc)|*.doc" + "|" +
                               "Word 2007 (*.docx)|*.docx";
             ofd.Filter = strTypes;
-            if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (ofd.ShowDialog() == DialogResult.OK)
             {
                 // A new selection replaces the list instead of adding to it.
                 openedDocs.Items.Clear();
@@ -38,7 +38,7 @@ namespace MergeDoc
         {
             Word.ApplicationClass objApp = new Word.ApplicationClass();
             object falseVal = false;
-            object miss = System.Reflection.Missing.Value;
+            object miss = Missing.Value;
             object docType = Word.WdNewDocumentType.wdNewBlankDocument;
             // The false fourth argument is Visible, so the blank target document opens without a
             // window.
