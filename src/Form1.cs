@@ -49,11 +49,7 @@ namespace MergeDoc
                 // are still inserted, in list order.
                 try
                 {
-                    object missing = Missing.Value;
-                    object link = Missing.Value;
-                    object attach = Missing.Value;
-                    object range = Missing.Value;
-                    ((Word._Document)targetDoc).ActiveWindow.Selection.InsertFile(fileName, ref missing, ref link, ref attach, ref range);
+                    targetDoc.ActiveWindow.Selection.InsertFile(fileName, ref miss, ref miss, ref miss, ref miss);
                 }
                 catch (COMException io)
                 {
@@ -62,9 +58,9 @@ namespace MergeDoc
             }
             // Close errors are swallowed so that Quit in the finally block still runs and shuts
             // the word processor down.
-            try { object missing = Missing.Value;objApp.Documents.Close(ref missing, ref missing, ref missing); }
+            try { objApp.Documents.Close(ref miss, ref miss, ref miss); }
             catch (COMException) { }
-            finally { object missing = Missing.Value;objApp.Quit(ref missing, ref missing, ref missing); }
+            finally { objApp.Quit(ref miss, ref miss, ref miss); }
         }
     }
 }
