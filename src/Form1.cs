@@ -51,9 +51,9 @@ namespace MergeDoc
                 {
                     targetDoc.ActiveWindow.Selection.InsertFile(fileName, ref miss, ref miss, ref miss, ref miss);
                 }
-                catch (COMException io)
+                catch (COMException ex)
                 {
-                    MessageBox.Show(io.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
             // Close errors are swallowed so that Quit in the finally block still runs and shuts
