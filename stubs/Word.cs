@@ -54,23 +54,16 @@ namespace Microsoft.Office.Interop.Word
         }
     }
 
-    public class _Document
+    public class Document
     {
         internal string Name;
         internal List<OpenXmlElement> Content = new List<OpenXmlElement>();
         public Window ActiveWindow { get; }
 
-        internal _Document(string name)
+        internal Document(string name)
         {
             Name = name;
             ActiveWindow = new Window(this);
-        }
-    }
-
-    public class Document : _Document
-    {
-        internal Document(string name) : base(name)
-        {
         }
     }
 
@@ -78,7 +71,7 @@ namespace Microsoft.Office.Interop.Word
     {
         public Selection Selection { get; }
 
-        internal Window(_Document doc)
+        internal Window(Document doc)
         {
             Selection = new Selection(doc);
         }
@@ -86,9 +79,9 @@ namespace Microsoft.Office.Interop.Word
 
     public class Selection
     {
-        _Document doc;
+        Document doc;
 
-        internal Selection(_Document doc)
+        internal Selection(Document doc)
         {
             this.doc = doc;
         }
